@@ -66,7 +66,7 @@ public class GameEvent : MonoBehaviour
         if (PlayerPrefs.GetInt("vida1", 0) != 0)
         {
             vida1 = 1;
-            // Each extra-life upgrade raises the starting 5 lives by one, up to 7.
+            // Each extra-life upgrade raises the starting 3 lives by one, up to 5.
             a.vida += 1;
         }
         if (PlayerPrefs.GetInt("vida2", 0) != 0)

@@ -91,6 +91,8 @@ public class MonkMovement : MonoBehaviour
                 jump = true;
                 animator.SetBool("jump", true);
             }
+            crouch = Input.GetAxisRaw("Vertical") < 0;
+            animator.SetBool("crouch", crouch);
 
             
             
