@@ -80,7 +80,9 @@ public class Boss_IA : MonoBehaviour
     }
     public void Atack2()
     {
-
+        // Summons two skeletons at the same fixed points as Boss_Weapon.Atack2.
+        Instantiate(esqueleto, new Vector3(620.81f, -16.54f, 0), transform.rotation);
+        Instantiate(esqueleto, new Vector3(625.195f, -16.567f, 0), transform.rotation);
     }
     public void Flip()
     {

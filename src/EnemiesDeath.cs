@@ -1,5 +1,5 @@
 /*
- * When vidas is exactly zero, spawns the muerte effect at the enemy's position and rotation and
+ * When vidas is zero or less, spawns the muerte effect at the enemy's position and rotation and
  * destroys the enemy.
  */
 using UnityEngine;
@@ -10,7 +10,7 @@ public class EnemiesDeath : MonoBehaviour
     public GameObject muerte;
     private void FixedUpdate()
     {
-        if(vidas == 0)
+        if(vidas <= 0)
         {
             Instantiate(muerte, transform.position, transform.rotation);
             Destroy(gameObject);

@@ -248,6 +248,10 @@ public class MonkMovement : MonoBehaviour
             {
                 colision.gameObject.GetComponent<fantasma_IA>().vida-=daño;
             }
+            if (colision.gameObject.CompareTag("Enemies"))
+            {
+                colision.gameObject.GetComponent<EnemiesDeath>().vidas-=daño;
+            }
         }
     }
 

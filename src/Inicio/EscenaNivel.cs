@@ -72,8 +72,10 @@ public static partial class Escenas
 
         if (jefe)
         {
+            JefeIA();
             return;
         }
+        Enemigos(monje);
 
         // The door before the boss arena, and its text.
         juego.puerta = Objeto("puerta", 596.5f, 5);

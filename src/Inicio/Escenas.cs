@@ -16,6 +16,10 @@ public static partial class Escenas
         Motor.Registrar("Menu", Menu);
         Motor.Registrar("Nivel", () => Nivel(false));
         Motor.Registrar("Jefe", () => Nivel(true));
+        Motor.Registrar("Hero", Hero);
+        Motor.Registrar("Jugador", Jugador);
+        Motor.Registrar("BarraVida", BarraVida);
+        Motor.Registrar("Esfera", Esfera);
     }
 
     static GameObject Objeto(string nombre, float x = 0, float y = 0, Transform padre = null, bool activo = true)

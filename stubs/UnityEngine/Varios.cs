@@ -123,6 +123,6 @@ namespace UnityEngine.Playables
         bool reproduciendo;
         public void Play() { reproduciendo = true; Motor.Escribir("se reproduce: " + name); }
         public void Stop() { reproduciendo = false; time = 0; }
-        internal override void Cuadro() { if (reproduciendo) time += Time.deltaTime; }
+        internal override void Cuadro() { if (reproduciendo) time = Math.Round(time + Time.deltaTime, 4); }
     }
 }
