@@ -61,8 +61,9 @@ public static partial class Escenas
         GameObject jefe = Jefe();
         Cuerpo(jefe, 3);
         Boss_Weapon arma = jefe.AddComponent<Boss_Weapon>();
-        arma.atackPoint = Objeto("atackPoint", 1.5f, 0, jefe.transform).transform;
-        arma.atackRange = new Vector2(2.5f, 3);
+        // At the height of the monk's body, so a swing meets one of its two colliders.
+        arma.atackPoint = Objeto("atackPoint", 1.5f, 0.3f, jefe.transform).transform;
+        arma.atackRange = new Vector2(2.5f, 0.8f);
         arma.esqueleto = EsqueletoJefe(muerte);
         jefe.GetComponent<Animator>().Estado("idle", null, 0, new Bossatacks()).Estado("atack_1", "atack_1", 1)
             .Estado("atack_2", "atack_2", 1).Estado("Death", "Death");
