@@ -3,13 +3,33 @@ using UnityEngine;
 
 public static partial class Escenas
 {
-    static GameObject Enemigo(string nombre, string etiqueta, float x, float y, float alto)
+    static GameObject Enemigo(string nombre, string etiqueta, float x, float y, float alto, Transform padre = null)
     {
-        GameObject enemigo = Objeto(nombre, x, y);
+        GameObject enemigo = Objeto(nombre, x, y, padre);
         enemigo.tag = etiqueta;
         enemigo.layer = capa_enemigos;
         Caja(enemigo, 1, alto);
         return enemigo;
+    }
+
+    static void Esqueleto(float x, float y, float distancia, GameObject muerte, Transform padre)
+    {
+        GameObject esqueleto = Enemigo("esqueleto", "Esqueleto", x, y, 2, padre);
+        Cuerpo(esqueleto, 0, true);
+        EsqueletoIA patrulla = esqueleto.AddComponent<EsqueletoIA>();
+        patrulla.animator = esqueleto.AddComponent<Animator>();
+        patrulla.distancia = distancia;
+        patrulla.horizontal_move = 0.05f;
+        patrulla.muerte = muerte;
+    }
+
+    static void Ghoul(float x, float y, float area, GameObject muerte, Transform padre)
+    {
+        GameObject ghoul = Enemigo("ghoul", "Ghoul", x, y, 2, padre);
+        Cuerpo(ghoul, 0, true);
+        GhoulIA persigue = ghoul.AddComponent<GhoulIA>();
+        persigue.areaIA = area;
+        persigue.muerte = muerte;
     }
 
     // The level's enemies between the second and third checkpoints, and the boss in its arena.
@@ -17,19 +37,8 @@ public static partial class Escenas
     {
         GameObject muerte = Motor.Prefab(Objeto("muerte"));
 
-        GameObject esqueleto = Enemigo("esqueleto", "Esqueleto", 0, -6.5f, 2);
-        Cuerpo(esqueleto, 0, true);
-        EsqueletoIA patrulla = esqueleto.AddComponent<EsqueletoIA>();
-        patrulla.animator = esqueleto.AddComponent<Animator>();
-        patrulla.distancia = 3;
-        patrulla.horizontal_move = 0.05f;
-        patrulla.muerte = muerte;
-
-        GameObject ghoul = Enemigo("ghoul", "Ghoul", 30, -6.5f, 2);
-        Cuerpo(ghoul, 0, true);
-        GhoulIA persigue = ghoul.AddComponent<GhoulIA>();
-        persigue.areaIA = 6;
-        persigue.muerte = muerte;
+        Esqueleto(0, -6.5f, 3, muerte, null);
+        Ghoul(30, -6.5f, 6, muerte, null);
 
         GameObject fantasma = Enemigo("fantasma", "fantasma", 50, -6.5f, 1);
         Cuerpo(fantasma, 0, true);

@@ -32,20 +32,8 @@ public static partial class Escenas
         controlador.OnLandEvent.AddListener(movimiento.OnLanding);
 
         movimiento.en = Objeto("en");
-        GameObject esqueleto = Enemigo("esqueleto", "Esqueleto", 10, 0, 2);
-        esqueleto.transform.SetParent(movimiento.en.transform);
-        Cuerpo(esqueleto, 0, true);
-        EsqueletoIA patrulla = esqueleto.AddComponent<EsqueletoIA>();
-        patrulla.animator = esqueleto.AddComponent<Animator>();
-        patrulla.distancia = 2;
-        patrulla.horizontal_move = 0.05f;
-        patrulla.muerte = muerte;
-        GameObject ghoul = Enemigo("ghoul", "Ghoul", 30, 0, 2);
-        ghoul.transform.SetParent(movimiento.en.transform);
-        Cuerpo(ghoul, 0, true);
-        GhoulIA persigue = ghoul.AddComponent<GhoulIA>();
-        persigue.areaIA = 5;
-        persigue.muerte = muerte;
+        Esqueleto(10, 0, 2, muerte, movimiento.en.transform);
+        Ghoul(30, 0, 5, muerte, movimiento.en.transform);
 
         movimiento.menu = Objeto("menu: pulsa Space para reaparecer", 0, 0, null, false);
         movimiento.presentacion_jefe = Objeto("presentacion_jefe", 130, 3, null, false);
