@@ -21,6 +21,10 @@ public class PruebasOtrasEscenas : Prueba
         Assert.InRange(X("Hero"), x - 0.9f, x - 0.8f);
         Jugar("LeftControl", "-");
         Assert.Equal(2, De<EsqueletoIA>("esqueleto").vida);
+        // From the other side, the push goes to the right.
+        Motor.Buscar("Hero").transform.position = new Vector3(15, 0, 0);
+        Hasta("A", () => { bool golpe = Heroe.vida < 9; if (!golpe) x = X("Hero"); return golpe; });
+        Assert.InRange(X("Hero"), x + 0.8f, x + 0.9f);
     }
 
     [Fact]
