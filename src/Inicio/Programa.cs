@@ -32,16 +32,14 @@ public static class Programa
         switch (partes[0])
         {
             case "click":
-                Button boton = Motor.Activos().Reverse().Select(g => g.GetComponent<Button>())
-                    .FirstOrDefault(b => b != null && b.enabled && b.name == resto);
+                Button boton = Control<Button>(resto);
                 if (boton == null) { Console.WriteLine("no hay boton activo: " + resto); return; }
                 boton.onClick.Invoke();
                 Motor.Paso(new KeyCode[0]);
                 break;
             case "slide":
                 int corte = resto.LastIndexOf(' ');
-                Slider slider = corte < 0 ? null : Motor.Activos().Reverse().Select(g => g.GetComponent<Slider>())
-                    .FirstOrDefault(s => s != null && s.name == resto.Substring(0, corte));
+                Slider slider = corte < 0 ? null : Control<Slider>(resto.Substring(0, corte));
                 if (slider == null || !float.TryParse(resto.Substring(corte + 1), out float valor)) { Console.WriteLine("no hay deslizador activo: " + resto); return; }
                 slider.value = valor;
                 Motor.Paso(new KeyCode[0]);
@@ -66,6 +64,10 @@ public static class Programa
                 break;
         }
     }
+
+    // The active control of that name on top: the one created last.
+    static T Control<T>(string nombre) where T : Behaviour =>
+        Motor.Activos().Reverse().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null && c.enabled && c.name == nombre);
 
     // Prints the object as an inspector would: active state, position, and the plain public values of its components.
     static void Mostrar(string nombre)

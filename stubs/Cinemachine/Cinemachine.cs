@@ -12,8 +12,7 @@ namespace Cinemachine
         public int Priority = 10;
 
         // The live camera: the highest priority, and among equals the one moved to the top last.
-        public static CinemachineVirtualCameraBase EnVivo() => Motor.Activos()
-            .SelectMany(g => g.componentes).OfType<CinemachineVirtualCameraBase>().Where(c => c.enabled)
+        public static CinemachineVirtualCameraBase EnVivo() => Motor.Componentes<CinemachineVirtualCameraBase>().Where(c => c.enabled)
             .OrderByDescending(c => c.Priority).ThenByDescending(c => c.turno).FirstOrDefault();
 
         public void MoveToTopOfPrioritySubqueue()

@@ -97,7 +97,7 @@ namespace UnityEngine
         internal static HashSet<(Component, Component)> contactos = new HashSet<(Component, Component)>();
 
         internal static Collider2D[] Colisionadores() =>
-            Motor.Activos().SelectMany(g => g.componentes).OfType<Collider2D>().Where(c => c.enabled).ToArray();
+            Motor.Componentes<Collider2D>().Where(c => c.enabled).ToArray();
 
         static bool Cuerpo(Component c) => c.GetComponent<Rigidbody2D>() != null;
 
@@ -105,7 +105,7 @@ namespace UnityEngine
         {
             Collider2D[] todos = Colisionadores();
             Collider2D[] fijos = todos.Where(c => !c.isTrigger && !Cuerpo(c)).ToArray();
-            foreach (Rigidbody2D rb in Motor.Activos().SelectMany(g => g.componentes).OfType<Rigidbody2D>().ToArray())
+            foreach (Rigidbody2D rb in Motor.Componentes<Rigidbody2D>())
             {
                 rb.Mover();
                 if (rb.isKinematic) continue;
@@ -138,7 +138,7 @@ namespace UnityEngine
                 }
 
             // 3D triggers, between spheres.
-            SphereCollider[] esferas = Motor.Activos().SelectMany(g => g.componentes).OfType<SphereCollider>().ToArray();
+            SphereCollider[] esferas = Motor.Componentes<SphereCollider>();
             foreach (SphereCollider a in esferas)
                 foreach (SphereCollider b in esferas)
                     if (a != b && a.isTrigger && a.gameObject != b.gameObject

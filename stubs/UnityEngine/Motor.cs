@@ -51,11 +51,14 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Activos() => escena.Where(g => !g.destruido && g.activeInHierarchy).ToArray();
 
+        // The components of type T on the active objects, taken before any of them runs.
+        internal static T[] Componentes<T>() => Activos().SelectMany(g => g.componentes).OfType<T>().ToArray();
+
         public static GameObject Buscar(string nombre) =>
             Activos().FirstOrDefault(g => g.name == nombre) ?? escena.FirstOrDefault(g => g.name == nombre);
 
         static MonoBehaviour[] Scripts() =>
-            Activos().SelectMany(g => g.componentes).OfType<MonoBehaviour>().Where(c => c.enabled && !c.destruido).ToArray();
+            Componentes<MonoBehaviour>().Where(c => c.enabled && !c.destruido).ToArray();
 
         // One frame of 0.02 s with these keys held.
         public static void Paso(IEnumerable<KeyCode> teclas)
@@ -66,7 +69,7 @@ namespace UnityEngine
             foreach (MonoBehaviour c in Scripts()) Llamar(c, "FixedUpdate");
             Fisica.Paso();
             foreach (MonoBehaviour c in Scripts()) if (c.iniciado) Llamar(c, "Update");
-            foreach (Component c in Activos().SelectMany(g => g.componentes).ToArray()) if (!c.destruido) c.Cuadro();
+            foreach (Component c in Componentes<Component>()) if (!c.destruido) c.Cuadro();
             foreach (var t in temporizadores.Where(t => t.t <= Time.time + 1e-4).ToArray())
             {
                 temporizadores.Remove(t);

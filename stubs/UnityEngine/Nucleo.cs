@@ -17,7 +17,7 @@ namespace UnityEngine
 
         public static void Destroy(Object o, float t = 0f) => Motor.Destruir(o, t);
         public static T Instantiate<T>(T original, Vector3 posicion, Quaternion rotacion) where T : Object => Motor.Instanciar(original, posicion, rotacion);
-        public static T FindObjectOfType<T>() where T : Object => Motor.Activos().SelectMany(g => g.componentes).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Motor.Componentes<T>().FirstOrDefault();
         internal Object Copia() => (Object)MemberwiseClone();
     }
 
