@@ -99,12 +99,12 @@ namespace UnityEngine
         internal static Collider2D[] Colisionadores() =>
             Motor.Componentes<Collider2D>().Where(c => c.enabled).ToArray();
 
-        static bool Cuerpo(Component c) => c.GetComponent<Rigidbody2D>() != null;
-
         internal static void Paso()
         {
             Collider2D[] todos = Colisionadores();
-            Collider2D[] fijos = todos.Where(c => !c.isTrigger && !Cuerpo(c)).ToArray();
+            // Whether each collider's object has a body, looked up once a step.
+            bool[] cuerpo = todos.Select(c => c.GetComponent<Rigidbody2D>() != null).ToArray();
+            Collider2D[] fijos = todos.Where((c, i) => !c.isTrigger && !cuerpo[i]).ToArray();
             foreach (Rigidbody2D rb in Motor.Componentes<Rigidbody2D>())
             {
                 rb.Mover();
@@ -120,7 +120,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < todos.Length; j++)
                 {
                     Collider2D a = todos[i], b = todos[j];
-                    if (a.gameObject == b.gameObject || !(Cuerpo(a) || Cuerpo(b)) || !a.Toca(b, a.isTrigger || b.isTrigger ? 0 : 0.02f)) continue;
+                    if (a.gameObject == b.gameObject || !(cuerpo[i] || cuerpo[j]) || !a.Toca(b, a.isTrigger || b.isTrigger ? 0 : 0.02f)) continue;
                     ahora.Add((a, b));
                     bool nuevo = !contactos.Contains((a, b));
                     if (a.isTrigger || b.isTrigger)
