@@ -99,9 +99,9 @@ public class Boss_IA : MonoBehaviour
 
     public void Atack()
     {
-        // Collects the colliders that overlap a box of size atackRange centered on atackPoint;
-        // only those tagged Player are counted.
-        Collider2D[] hitenemies = Physics2D.OverlapBoxAll(atackPoint.position, atackRange, playerlayer);
+        // Collects the colliders on playerlayer that overlap a box of size atackRange centered on
+        // atackPoint; only those tagged Player are counted.
+        Collider2D[] hitenemies = Physics2D.OverlapBoxAll(atackPoint.position, atackRange, 0f, playerlayer);
         foreach (Collider2D player in hitenemies)
         {
             if (player.gameObject.CompareTag("Player"))

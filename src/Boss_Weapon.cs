@@ -15,7 +15,7 @@ public class Boss_Weapon : MonoBehaviour
 
     public void Atack()
     {
-        Collider2D[] hitenemies = Physics2D.OverlapBoxAll(atackPoint.position, atackRange, enemyLayer);
+        Collider2D[] hitenemies = Physics2D.OverlapBoxAll(atackPoint.position, atackRange, 0f, enemyLayer);
         foreach (Collider2D player in hitenemies)
         {
             if (player.gameObject.CompareTag("Player"))

@@ -1,7 +1,7 @@
 /*
  * An animator state behaviour that moves the boss while its state is active. Inside areaIA it
  * faces the player and slides along X only; inside atackrange it triggers atack_2 and calls
- * Boss_Weapon.Atack. Once health from Boss_health drops to 8 or less while the player is out of
+ * Boss_Weapon.Atack, once per entry of the state. Once health from Boss_health drops to 8 or less while the player is out of
  * reach, it triggers atack_1 and summons skeletons a single time. References are looked up on
  * state entry and reused by the update calls.
  */
@@ -20,6 +20,7 @@ public class Bossatacks : StateMachineBehaviour
     private GameObject player;
     private Rigidbody2D rb;
     private bool unavez = false;
+    private bool golpeo = false;
 
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
@@ -28,6 +29,7 @@ public class Bossatacks : StateMachineBehaviour
         rb = animator.GetComponent<Rigidbody2D>();
         bw = animator.GetComponent<Boss_Weapon>();
         bh = animator.GetComponent<Boss_health>();
+        golpeo = false;
     }
     public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
@@ -42,10 +44,11 @@ public class Bossatacks : StateMachineBehaviour
 
             rb.MovePosition(newPos);
         }
-        if (Vector2.Distance(player.transform.position, rb.position) <= atackrange)
+        if (Vector2.Distance(player.transform.position, rb.position) <= atackrange && golpeo == false)
         {
             animator.SetTrigger("atack_2");
-            // This runs on every state update while the player is in range, not once per swing.
+            // golpeo keeps this to one hit per swing; it clears when the state is entered again.
+            golpeo = true;
             bw.Atack();
         }
         if (bh.vida <= 8 && Vector2.Distance(player.transform.position, rb.position) > atackrange && unavez == false)

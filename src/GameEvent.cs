@@ -42,7 +42,6 @@ public class GameEvent : MonoBehaviour
       
         // Must run after MonkMovement exists, since extra lives are added straight onto its vida.
         a = FindObjectOfType<MonkMovement>();
-        sldmusica.value = ost_1.volume;
         float musica_;
         // -1 means no saved volume, leaving the AudioSource's own volume.
         musica_ = PlayerPrefs.GetFloat("musica", -1);
@@ -50,7 +49,9 @@ public class GameEvent : MonoBehaviour
         if (musica_!=-1)
         {
             ost_1.volume = musica_;
+            ost_2.volume = musica_;
         }
+        sldmusica.value = ost_1.volume;
         
 
 

@@ -49,12 +49,13 @@ public class HeroMovement : MonoBehaviour
             unavez = true;
         }
 
-        // While vida is at or below zero, movement and attack input are ignored and only Space,
-        // which reloads the scene, is read.
+        // While vida is at or below zero, the hero stops, movement and attack input are ignored and
+        // only Space, which reloads the scene, is read.
         if (vida <= 0)
         {
             menu.SetActive(true);
             en.SetActive(false);
+            horizontal_move = 0;
             if (Input.GetKey(KeyCode.Space))
             {
                 // Reloading the scene resets vida and every field to their inspector values.

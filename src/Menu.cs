@@ -32,6 +32,8 @@ public class Menu : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // A saved music volume shows on the slider, so saving without moving it keeps that volume.
+        sldmusica.value = PlayerPrefs.GetFloat("musica", sldmusica.value);
         // A missing "partida" key reads as "No", which shows only the disabled continue button.
         partida = PlayerPrefs.GetString("partida", "No");
         if (partida.Equals("Si"))

@@ -65,6 +65,7 @@ public class MonkMovement : MonoBehaviour
       
             menu_esc.SetActive(false);
             menu_muerte.SetActive(true);
+            horizontal_move = 0;
         }
         else
         {

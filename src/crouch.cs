@@ -12,7 +12,7 @@ public class crouch : StateMachineBehaviour
     override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        collider2D = monkA.gameObject.GetComponent<BoxCollider2D>();
+        collider2D = animator.GetComponent<BoxCollider2D>();
 
     }
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws the life icons from MonkMovement.vida; slots 4 and 5 exist only with the vida1 and vida2
-/// upgrades.
+/// Draws the life icons from MonkMovement.vida; slot 4 exists with either of the vida1 and vida2
+/// upgrades, slot 5 only with both.
 /// </summary>
 public class gestion_vidas : MonoBehaviour
 {
@@ -55,13 +55,13 @@ public class gestion_vidas : MonoBehaviour
                         vida5_no.SetActive(true);
                         vida5_si.SetActive(false);
                     }
-                    if (game.vida2 == 0)
+                    if (game.vida2 == 0 || game.vida1 == 0)
                     {
                         vida5_no.SetActive(false);
                         vida5_si.SetActive(false);
                     }
-                    // Without vida1, slot 4 is hidden entirely, overriding the earlier empty icon.
-                    if (game.vida1 == 0)
+                    // Without either upgrade, slot 4 is hidden entirely.
+                    if (game.vida1 == 0 && game.vida2 == 0)
                     {
                         vida4_no.SetActive(false);
                         vida4_si.SetActive(false);
@@ -86,12 +86,12 @@ public class gestion_vidas : MonoBehaviour
                         vida5_no.SetActive(true);
                         vida5_si.SetActive(false);
                     }
-                    if (game.vida2 == 0)
+                    if (game.vida2 == 0 || game.vida1 == 0)
                     {
                         vida5_no.SetActive(false);
                         vida5_si.SetActive(false);
                     }
-                    if (game.vida1 == 0)
+                    if (game.vida1 == 0 && game.vida2 == 0)
                     {
                         vida4_no.SetActive(false);
                         vida4_si.SetActive(false);
@@ -111,12 +111,12 @@ public class gestion_vidas : MonoBehaviour
                         vida4_no.SetActive(true);
                         vida4_si.SetActive(false);
                     }
-                    if (game.vida2 == 0)
+                    if (game.vida2 == 0 || game.vida1 == 0)
                     {
                         vida5_no.SetActive(false);
                         vida5_si.SetActive(false);
                     }
-                    if (game.vida1 == 0)
+                    if (game.vida1 == 0 && game.vida2 == 0)
                     {
                         vida4_no.SetActive(false);
                         vida4_si.SetActive(false);
@@ -147,7 +147,7 @@ public class gestion_vidas : MonoBehaviour
                             vida5_no.SetActive(true);
                             vida5_si.SetActive(false);
                         }
-                        if (game.vida2 == 0)
+                        if (game.vida2 == 0 || game.vida1 == 0)
                         {
                             vida5_no.SetActive(false);
                             vida5_si.SetActive(false);

@@ -57,8 +57,11 @@ public class PruebasMenu : Prueba
         Assert.Equal("Nivel", Motor.EscenaActual);
         Assert.Equal((1, 1, 1, 0, 1), (Juego.salto, Juego.atacar, Juego.vida1, Juego.vida2, Juego.llave2));
         Assert.Equal(4, Monje.vida);
-        Assert.Equal(0.3f, Juego.ost_1.volume);
+        Assert.Equal((0.3f, 0.3f), (Juego.ost_1.volume, Juego.ost_2.volume));
         Assert.Equal(319.46f, X("Monk"), 1);
+        // Saving the options unchanged keeps the saved volume.
+        Jugar("Escape", "click Opciones", "click Guardar");
+        Assert.Equal(0.3f, PlayerPrefs.GetFloat("musica"));
     }
 
     [Fact]
@@ -73,8 +76,11 @@ public class PruebasMenu : Prueba
     [Fact]
     public void J4_opciones_guardan_la_musica_y_aplican_el_sonido()
     {
+        PlayerPrefs.SetFloat("musica", 0.3f);
         Motor.Cargar("Menu");
-        Jugar("E", "click Opciones", "slide Musica 0.4", "slide Sonido 0.2", "click Guardar");
+        Jugar("E", "click Opciones", "click Guardar");
+        Assert.Equal(0.3f, PlayerPrefs.GetFloat("musica"));
+        Jugar("slide Musica 0.4", "slide Sonido 0.2", "click Guardar");
         Assert.Equal(0.4f, PlayerPrefs.GetFloat("musica"));
         Assert.Equal(0.4f, De<AudioSource>("musica menu").volume);
         Assert.Equal(0.2f, De<AudioSource>("sonidos").volume);

@@ -135,7 +135,7 @@ public class PruebasNivel : Prueba
 
     [Theory]
     [InlineData(1, 0, 3, "vida3_si vida4_no", "vida5_no vida5_si")]
-    [InlineData(0, 1, 1, "vida1_si vida2_no vida3_no", "vida4_no vida4_si vida5_no")]
+    [InlineData(0, 1, 1, "vida1_si vida2_no vida3_no vida4_no", "vida4_si vida5_no vida5_si")]
     [InlineData(1, 1, 3, "vida3_si vida4_no vida5_no", "vida4_si")]
     [InlineData(1, 1, 5, "vida4_si vida5_si", "vida5_no")]
     [InlineData(1, 0, 5, "vida4_si", "vida5_no vida5_si")]
@@ -166,8 +166,14 @@ public class PruebasNivel : Prueba
         Jugar("click Reaparecer");
         Assert.Equal("Nivel", Motor.EscenaActual);
         Assert.Equal(3, Monje.vida);
+        // Dying while running stops the monk.
+        Jugar("D 5");
         Monje.vida = 0;
-        Jugar("-", "click Salir al menu");
+        Jugar("D");
+        float x = X("Monk");
+        Jugar("D 5");
+        Assert.Equal(x, X("Monk"));
+        Jugar("click Salir al menu");
         Assert.Equal("Menu", Motor.EscenaActual);
     }
 

@@ -38,11 +38,15 @@ public class PruebasOtrasEscenas : Prueba
         Assert.True(Activo("presentacion_jefe"));
         Jugar("- 100");
         Assert.Null(Motor.Buscar("presentacion_jefe"));
+        // Dying while walking stops the hero.
+        Jugar("D 5");
         Heroe.vida = 0;
+        Jugar("D");
+        float x = X("Hero");
         Jugar("D 5");
         Assert.True(Activo("menu: pulsa Space para reaparecer"));
         Assert.False(Activo("en"));
-        Assert.True(X("Hero") > 126);
+        Assert.Equal(x, X("Hero"));
         Jugar("Space");
         Assert.Equal(10, Heroe.vida);
         Assert.Equal(0, X("Hero"));

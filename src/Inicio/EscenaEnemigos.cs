@@ -73,6 +73,7 @@ public static partial class Escenas
         // At the height of the monk's body, so a swing meets one of its two colliders.
         arma.atackPoint = Objeto("atackPoint", 1.5f, 0.3f, jefe.transform).transform;
         arma.atackRange = new Vector2(2.5f, 0.8f);
+        arma.enemyLayer = 1 << monje.layer;
         arma.esqueleto = EsqueletoJefe(muerte);
         jefe.GetComponent<Animator>().Estado("idle", null, 0, new Bossatacks()).Estado("atack_1", "atack_1", 1)
             .Estado("atack_2", "atack_2", 1).Estado("Death", "Death");
@@ -112,7 +113,8 @@ public static partial class Escenas
         ia.vida = jefe.GetComponent<Boss_health>();
         ia.atackPoint = Objeto("atackPoint", 2, 0.5f, jefe.transform).transform;
         ia.atackRange = new Vector2(4.5f, 0.5f);
-        ia.playerlayer = -1;
+        // The monk's layer, Default.
+        ia.playerlayer = 1;
         ia.esqueleto = EsqueletoJefe(muerte);
     }
 }

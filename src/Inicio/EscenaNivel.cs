@@ -21,7 +21,7 @@ public static partial class Escenas
         pies.radius = 0.4f;
         pies.offset = new Vector2(0, -0.5f);
         Animator animador = monje.AddComponent<Animator>();
-        animador.Estado("idle").Estado("punch", "atack", 0.4f).Estado("crouch", "crouch", 0, new crouch { monkA = monje });
+        animador.Estado("idle").Estado("punch", "atack", 0.4f).Estado("crouch", "crouch", 0, new crouch());
         CharacterController2D controlador = monje.AddComponent<CharacterController2D>();
         controlador.comprobar_suelo = Objeto("comprobar suelo", 0, -0.95f, monje.transform).transform;
         MonkMovement monk = monje.AddComponent<MonkMovement>();
