@@ -1,9 +1,9 @@
 /*
  * An animator state behaviour that moves the boss while its state is active. Inside areaIA it
  * faces the player and slides along X only; inside atackrange it triggers atack_2 and calls
- * Boss_Weapon.Atack, once per entry of the state. Once health from Boss_health drops to 8 or less while the player is out of
+ * Boss_Weapon.Atack. Once health from Boss_health drops to 8 or less while the player is out of
  * reach, it triggers atack_1 and summons skeletons a single time. References are looked up on
- * state entry and reused by the update calls.
+ * state entry and reused by the update calls. Boss_Weapon.Atack is called once per state entry.
  */
 using UnityEngine;
 

@@ -102,7 +102,7 @@ public static partial class Escenas
     }
 
     // The scene "Jefe": Boss_IA on a boss of its own.
-    static void JefeIA()
+    static void JefeIA(GameObject monje)
     {
         GameObject muerte = Motor.Prefab(Objeto("muerte"));
         GameObject jefe = Jefe();
@@ -113,8 +113,7 @@ public static partial class Escenas
         ia.vida = jefe.GetComponent<Boss_health>();
         ia.atackPoint = Objeto("atackPoint", 2, 0.5f, jefe.transform).transform;
         ia.atackRange = new Vector2(4.5f, 0.5f);
-        // The monk's layer, Default.
-        ia.playerlayer = 1;
+        ia.playerlayer = 1 << monje.layer;
         ia.esqueleto = EsqueletoJefe(muerte);
     }
 }

@@ -72,7 +72,7 @@ public static partial class Escenas
 
         if (jefe)
         {
-            JefeIA();
+            JefeIA(monje);
             return;
         }
         Enemigos(monje);
