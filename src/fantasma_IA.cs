@@ -45,9 +45,9 @@ public class fantasma_IA : MonoBehaviour
         {
             // The death effect is spawned and removed after 0.5 s, independent of the destroyed
             // ghost.
-            GameObject a = Instantiate(muerte, transform.position, transform.rotation) as GameObject;
+            GameObject effect = Instantiate(muerte, transform.position, transform.rotation);
             Destroy(gameObject);
-            Destroy(a, 0.5f);
+            Destroy(effect, 0.5f);
 
         }
 
