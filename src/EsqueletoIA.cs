@@ -16,7 +16,7 @@ public class EsqueletoIA : MonoBehaviour
     private float punto_inicial;
     public float distancia;
     private float punto_limite_left;
-    private float punto_limeto_right;
+    private float punto_limite_right;
     public float horizontal_move;
     private Rigidbody2D rigid;
     private bool flip;
@@ -26,7 +26,7 @@ public class EsqueletoIA : MonoBehaviour
     {
         // A start at x=10 with distancia 3 gives bounds of 7 and 13.
         punto_inicial = transform.position.x;
-        punto_limeto_right = punto_inicial + distancia;
+        punto_limite_right = punto_inicial + distancia;
         punto_limite_left = punto_inicial - distancia;
         rigid = GetComponent<Rigidbody2D>();
 
@@ -55,7 +55,7 @@ public class EsqueletoIA : MonoBehaviour
             horizontal_move = -Mathf.Abs(horizontal_move);
         }
 
-        if (transform.position.x >= punto_limeto_right)
+        if (transform.position.x >= punto_limite_right)
         {
             horizontal_move = Mathf.Abs(horizontal_move);
         }

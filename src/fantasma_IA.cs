@@ -19,7 +19,7 @@ public class fantasma_IA : MonoBehaviour
 
     private float punto_limite_arriba;
 
-    private float punto_limeto_abajo;
+    private float punto_limite_abajo;
 
     public float vertical_move;
 
@@ -34,7 +34,7 @@ public class fantasma_IA : MonoBehaviour
 
         punto_limite_arriba = punto_inicial + distancia;
 
-        punto_limeto_abajo = punto_inicial;
+        punto_limite_abajo = punto_inicial;
     }
 
     // Update is called once per frame
@@ -53,7 +53,7 @@ public class fantasma_IA : MonoBehaviour
 
 
 
-        if (transform.position.y <= punto_limeto_abajo)
+        if (transform.position.y <= punto_limite_abajo)
         {
             // Translate subtracts vertical_move, so a negative value moves up; at the bottom it
             // turns negative to rise.
