@@ -37,10 +37,10 @@ public class Bossatacks : StateMachineBehaviour
         {
             LookAtPlayer();
 
-            Vector2 playerPostion = new Vector2(player.transform.position.x, rb.transform.position.y);
+            Vector2 playerPosition = new Vector2(player.transform.position.x, rb.transform.position.y);
             // The target keeps the boss's own Y, so the chase is horizontal only; MovePosition
             // moves the Rigidbody2D by speed times the physics step.
-            Vector2 newPos = Vector2.MoveTowards(rb.position, playerPostion, speed * Time.fixedDeltaTime);
+            Vector2 newPos = Vector2.MoveTowards(rb.position, playerPosition, speed * Time.fixedDeltaTime);
 
             rb.MovePosition(newPos);
         }
