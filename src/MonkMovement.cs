@@ -162,12 +162,12 @@ public class MonkMovement : MonoBehaviour
     }
 
 
-    void OnCollisionEnter2D(Collision2D techo)
+    void OnCollisionEnter2D(Collision2D collision)
     {
-        Collider2D piso = techo.collider;
+        Collider2D otro = collision.collider;
         // Enter and Stay share the ishitting guard, so touching enemies costs at most one vida per
         // tiempo_recibir_daño (0.8 s).
-        if (piso.CompareTag("Enemies") || piso.CompareTag("Esqueleto") || piso.CompareTag("Ghoul") || piso.CompareTag("Esqueleto_boss"))
+        if (otro.CompareTag("Enemies") || otro.CompareTag("Esqueleto") || otro.CompareTag("Ghoul") || otro.CompareTag("Esqueleto_boss"))
         {
             if (!ishitting)
             {
@@ -188,10 +188,10 @@ public class MonkMovement : MonoBehaviour
 
     void OnCollisionStay2D(Collision2D collision)
     {
-        Collider2D piso = collision.collider;
+        Collider2D otro = collision.collider;
         // Only the Stay check includes "fantasma", so ghosts hurt on continued contact through
         // this path.
-        if (piso.CompareTag("Enemies")|| piso.CompareTag("Esqueleto") || piso.CompareTag("Ghoul") || piso.CompareTag("Esqueleto_boss")|| piso.CompareTag("fantasma"))
+        if (otro.CompareTag("Enemies")|| otro.CompareTag("Esqueleto") || otro.CompareTag("Ghoul") || otro.CompareTag("Esqueleto_boss")|| otro.CompareTag("fantasma"))
         {
             if (!ishitting)
             {
