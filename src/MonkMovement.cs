@@ -47,7 +47,7 @@ public class MonkMovement : MonoBehaviour
 
     public GameObject presentacion;
 
-    private bool ataco;
+    private bool presentacion_mostrada;
 
     AnimatorClipInfo[] m_CurrentClipInfo;
     // Start is called before the first frame update
@@ -71,10 +71,10 @@ public class MonkMovement : MonoBehaviour
         {
             // Fires once when passing x = 599.7: music switches to the boss track and the intro
             // hides after three seconds.
-            if (transform.position.x > 599.7f && ataco == false)
+            if (transform.position.x > 599.7f && presentacion_mostrada == false)
             {
                 Debug.Log("entra");
-                ataco = true;
+                presentacion_mostrada = true;
                 habilidades.ost_1.Stop();
                 habilidades.ost_2.Play();
                 presentacion.SetActive(true);
