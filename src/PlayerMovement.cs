@@ -69,17 +69,17 @@ public class PlayerMovement : MonoBehaviour
         animator.SetBool("jump", false);
     }
 
-    public void Atack(int a)
+    public void Atack(int ataque)
     {
-        if (a == 1)
+        if (ataque == 1)
         {
             animator.SetTrigger("atack_1");
         }
-        if (a == 2)
+        if (ataque == 2)
         {
             animator.SetTrigger("atack_2");
         }
-        if (a == 3)
+        if (ataque == 3)
         {
             animator.SetTrigger("atack_3");
             // The projectile must be child 0; it is shot right with force 700 and reset after 2 s.
