@@ -102,16 +102,16 @@ public class Boss_IA : MonoBehaviour
         // Collects the colliders on playerlayer that overlap a box of size atackRange centered on
         // atackPoint; only those tagged Player are counted.
         Collider2D[] hitenemies = Physics2D.OverlapBoxAll(atackPoint.position, atackRange, 0f, playerlayer);
-        foreach (Collider2D player in hitenemies)
+        foreach (Collider2D colision in hitenemies)
         {
-            if (player.gameObject.CompareTag("Player"))
+            if (colision.gameObject.CompareTag("Player"))
             {
                 // Starting from zero, each hit adds 0.5. The second hit reaches 1, takes one point
                 // of MonkMovement.vida and resets the counter.
                 dano = dano + 0.5f;
                 if (dano == 1)
                 {
-                    player.gameObject.GetComponent<MonkMovement>().vida--;
+                    colision.gameObject.GetComponent<MonkMovement>().vida--;
                     dano = 0;
                 }
             }

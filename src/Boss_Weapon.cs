@@ -16,11 +16,11 @@ public class Boss_Weapon : MonoBehaviour
     public void Atack()
     {
         Collider2D[] hitenemies = Physics2D.OverlapBoxAll(atackPoint.position, atackRange, 0f, enemyLayer);
-        foreach (Collider2D player in hitenemies)
+        foreach (Collider2D colision in hitenemies)
         {
-            if (player.gameObject.CompareTag("Player"))
+            if (colision.gameObject.CompareTag("Player"))
             {
-                player.gameObject.GetComponent<MonkMovement>().vida--;
+                colision.gameObject.GetComponent<MonkMovement>().vida--;
             }
         }
 
