@@ -101,7 +101,7 @@ public class GameEvent : MonoBehaviour
         switch (punto_control_)
         {
             case "no hay":
-                monk.transform.position = new Vector3(-245.56f, -5.95f, 0); ;
+                monk.transform.position = new Vector3(-245.56f, -5.95f, 0);
                 break;
             case "1":
                 monk.transform.position = new Vector3(-245.56f, -5.95f, 0);
