@@ -26,7 +26,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J16_el_esqueleto_patrulla_y_muere()
+    public void el_esqueleto_patrulla_y_muere()
     {
         Armado("2");
         float minimo = 0, maximo = 0;
@@ -49,7 +49,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J17_el_ghoul_persigue_y_muere()
+    public void el_ghoul_persigue_y_muere()
     {
         Armado("2");
         Hasta("D", () => X("ghoul") - X("Monk") < 8);
@@ -64,7 +64,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J18_el_fantasma_sube_y_baja_y_muere()
+    public void el_fantasma_sube_y_baja_y_muere()
     {
         Armado("2");
         float minimo = 0, maximo = -10;
@@ -83,7 +83,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J19_el_volador_sigue_sus_caminos_y_muere()
+    public void el_volador_sigue_sus_caminos_y_muere()
     {
         Armado("3");
         Assert.Equal(-1, Motor.Buscar("grafico caminante").transform.localScale.x);
@@ -100,7 +100,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J20_el_jefe_persigue_golpea_e_invoca_una_vez()
+    public void el_jefe_persigue_golpea_e_invoca_una_vez()
     {
         Armado("5");
         Hasta("D", () => X("Monk") > 600);
@@ -126,7 +126,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J21_la_muerte_del_jefe()
+    public void la_muerte_del_jefe()
     {
         Armado("5");
         De<Boss_health>("Jefe").vida = 0;
@@ -146,7 +146,7 @@ public class PruebasEnemigos : Prueba
     }
 
     [Fact]
-    public void J22_Boss_IA_ataca_cada_segundo_y_quita_una_vida_cada_dos_golpes()
+    public void Boss_IA_ataca_cada_segundo_y_quita_una_vida_cada_dos_golpes()
     {
         Guardado("5");
         Motor.Cargar("Jefe");

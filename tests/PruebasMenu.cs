@@ -4,7 +4,7 @@ using Xunit;
 public class PruebasMenu : Prueba
 {
     [Fact]
-    public void J1_E_muestra_el_menu_de_inicio()
+    public void E_muestra_el_menu_de_inicio()
     {
         Motor.Cargar("Menu");
         Jugar("- 5");
@@ -15,7 +15,7 @@ public class PruebasMenu : Prueba
     }
 
     [Fact]
-    public void J2_nueva_partida_sin_guardar_carga_el_nivel()
+    public void nueva_partida_sin_guardar_carga_el_nivel()
     {
         Motor.Cargar("Menu");
         Jugar("E", "click Nueva partida");
@@ -25,7 +25,7 @@ public class PruebasMenu : Prueba
     }
 
     [Fact]
-    public void J2_con_partida_pide_confirmacion_y_si_borra_lo_guardado()
+    public void con_partida_pide_confirmacion_y_si_borra_lo_guardado()
     {
         Guardado("3", "salto", "llave1");
         Motor.Cargar("Menu");
@@ -45,7 +45,7 @@ public class PruebasMenu : Prueba
     }
 
     [Fact]
-    public void J3_continuar_restaura_la_partida()
+    public void continuar_restaura_la_partida()
     {
         Guardado("4", "salto", "atacar", "vida1", "llave2");
         PlayerPrefs.SetFloat("musica", 0.3f);
@@ -65,7 +65,7 @@ public class PruebasMenu : Prueba
     }
 
     [Fact]
-    public void J3_sin_partida_continuar_no_se_puede_pulsar()
+    public void sin_partida_continuar_no_se_puede_pulsar()
     {
         Motor.Cargar("Menu");
         Jugar("E", "click Continuar");
@@ -74,7 +74,7 @@ public class PruebasMenu : Prueba
     }
 
     [Fact]
-    public void J4_opciones_guardan_la_musica_y_aplican_el_sonido()
+    public void opciones_guardan_la_musica_y_aplican_el_sonido()
     {
         PlayerPrefs.SetFloat("musica", 0.3f);
         Motor.Cargar("Menu");
@@ -90,7 +90,7 @@ public class PruebasMenu : Prueba
     }
 
     [Fact]
-    public void J5_salir_termina_el_programa()
+    public void salir_termina_el_programa()
     {
         Motor.Cargar("Menu");
         Jugar("E", "click Salir");

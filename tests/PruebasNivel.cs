@@ -6,7 +6,7 @@ public class PruebasNivel : Prueba
     static float Y => Motor.Buscar("Monk").transform.position.y;
 
     [Fact]
-    public void J6_camina_y_salta_solo_con_el_salto()
+    public void camina_y_salta_solo_con_el_salto()
     {
         Motor.Cargar("Nivel");
         Jugar("- 30");
@@ -30,7 +30,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J7_agacharse_apaga_la_caja_del_monje()
+    public void agacharse_apaga_la_caja_del_monje()
     {
         Motor.Cargar("Nivel");
         Jugar("- 20", "S 3");
@@ -41,7 +41,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J8_el_golpe_quita_uno_mas_las_mejoras_y_no_durante_punch()
+    public void el_golpe_quita_uno_mas_las_mejoras_y_no_durante_punch()
     {
         Guardado("2", "atacar", "daño1");
         Motor.Cargar("Nivel");
@@ -55,7 +55,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J8_sin_atacar_no_golpea()
+    public void sin_atacar_no_golpea()
     {
         Guardado("2");
         Motor.Cargar("Nivel");
@@ -65,7 +65,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J9_la_zona_muestra_su_texto_y_E_da_la_habilidad()
+    public void la_zona_muestra_su_texto_y_E_da_la_habilidad()
     {
         Motor.Cargar("Nivel");
         Hasta("D", () => Activo("pulsa E: salto"));
@@ -79,7 +79,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J9_vidas_extra_una_vez_y_el_punto_de_control_las_repone()
+    public void vidas_extra_una_vez_y_el_punto_de_control_las_repone()
     {
         Motor.Cargar("Nivel");
         Hasta("D", () => Activo("pulsa E: vida1"));
@@ -110,7 +110,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J10_con_las_dos_llaves_se_abre_la_puerta()
+    public void con_las_dos_llaves_se_abre_la_puerta()
     {
         Motor.Cargar("Nivel");
         Hasta("D", () => Activo("pulsa E: llave1"));
@@ -123,7 +123,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J11_los_iconos_siguen_las_vidas()
+    public void los_iconos_siguen_las_vidas()
     {
         Motor.Cargar("Nivel");
         Jugar("-");
@@ -139,7 +139,7 @@ public class PruebasNivel : Prueba
     [InlineData(1, 1, 3, "vida3_si vida4_no vida5_no", "vida4_si")]
     [InlineData(1, 1, 5, "vida4_si vida5_si", "vida5_no")]
     [InlineData(1, 0, 5, "vida4_si", "vida5_no vida5_si")]
-    public void J11_iconos_segun_vidas_y_mejoras(int vida1, int vida2, int vida, string activos, string ocultos)
+    public void iconos_segun_vidas_y_mejoras(int vida1, int vida2, int vida, string activos, string ocultos)
     {
         PlayerPrefs.SetInt("vida1", vida1);
         PlayerPrefs.SetInt("vida2", vida2);
@@ -152,7 +152,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J12_tocar_un_enemigo_quita_una_vida_cada_08_s_y_a_cero_el_menu_de_muerte()
+    public void tocar_un_enemigo_quita_una_vida_cada_08_s_y_a_cero_el_menu_de_muerte()
     {
         Guardado("2");
         Motor.Cargar("Nivel");
@@ -178,7 +178,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J12_el_contacto_continuo_quita_una_vida_por_intervalo()
+    public void el_contacto_continuo_quita_una_vida_por_intervalo()
     {
         Guardado("3");
         Motor.Cargar("Nivel");
@@ -193,7 +193,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J13_pausa_con_escape_y_sus_opciones()
+    public void pausa_con_escape_y_sus_opciones()
     {
         Motor.Cargar("Nivel");
         Jugar("Escape", "- 20", "Escape");
@@ -209,7 +209,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J14_la_presentacion_del_jefe()
+    public void la_presentacion_del_jefe()
     {
         Guardado("5", "llave1", "llave2");
         Motor.Cargar("Nivel");
@@ -225,7 +225,7 @@ public class PruebasNivel : Prueba
     }
 
     [Fact]
-    public void J15_zonas_de_texto()
+    public void zonas_de_texto()
     {
         Motor.Cargar("Nivel");
         Hasta("D", () => Activo("texto llaves: busca las dos llaves"));

@@ -9,7 +9,7 @@ public class PruebasOtrasEscenas : Prueba
     static float Y(string nombre) => Motor.Buscar(nombre).transform.position.y;
 
     [Fact]
-    public void J23_Hero_camina_salta_golpea_y_el_contacto_lo_empuja()
+    public void Hero_camina_salta_golpea_y_el_contacto_lo_empuja()
     {
         Motor.Cargar("Hero");
         Jugar("- 5", "Space", "- 10");
@@ -28,7 +28,7 @@ public class PruebasOtrasEscenas : Prueba
     }
 
     [Fact]
-    public void J23_Hero_presentacion_muerte_y_reaparecer()
+    public void Hero_presentacion_muerte_y_reaparecer()
     {
         Motor.Cargar("Hero");
         Jugar("-");
@@ -53,7 +53,7 @@ public class PruebasOtrasEscenas : Prueba
     }
 
     [Fact]
-    public void J24_PlayerMovement_ataques_y_proyectil()
+    public void PlayerMovement_ataques_y_proyectil()
     {
         Motor.Cargar("Jugador");
         Jugar("- 5", "D 20", "Space", "- 10");
@@ -73,7 +73,7 @@ public class PruebasOtrasEscenas : Prueba
     }
 
     [Fact]
-    public void J25_la_barra_de_vida()
+    public void la_barra_de_vida()
     {
         Motor.Cargar("BarraVida");
         PlayerStats vida = De<PlayerStats>("PlayerStats");
@@ -88,7 +88,7 @@ public class PruebasOtrasEscenas : Prueba
     }
 
     [Fact]
-    public void J26_camina_sobre_la_esfera_segun_la_camara()
+    public void camina_sobre_la_esfera_segun_la_camara()
     {
         Motor.Cargar("Esfera");
         Transform jugador = Motor.Buscar("jugador").transform;
@@ -104,7 +104,7 @@ public class PruebasOtrasEscenas : Prueba
     }
 
     [Fact]
-    public void J27_camara_activa_y_linea_de_tiempo_del_trigger()
+    public void camara_activa_y_linea_de_tiempo_del_trigger()
     {
         Motor.Cargar("Esfera");
         Jugar("-");
